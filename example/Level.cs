@@ -155,7 +155,7 @@ public static class Level
         turret.AddComponent<SpriteRenderer>().flipX = true;
         Clip(turret, "Attack", "Attack");
         Gun(turret, 6, false);
-        turret.AddComponent<EnemiesController>().Set("timerBeforeShot", 2f);
+        turret.AddComponent<EnemiesController>().Set("timerBeforeShot", 3f);
 
         var trap = Make("Trap", 70, 0.5f);
         var explosion = Make("Explosion", 0, 0, trap);

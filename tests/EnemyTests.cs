@@ -40,7 +40,7 @@ public class EnemyTests : Game
     [Fact]
     public void TurretShootsLeftAfterItsTimer()
     {
-        Level.Play(95);
+        Level.Play(145);
         Assert.Null(Obj("TurretBullet(Clone)"));
         Level.Play(10);
         var bullet = Obj("TurretBullet(Clone)");
