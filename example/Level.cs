@@ -40,19 +40,15 @@ public static class Level
     }
 
     // A sprite and a rigid body.
-    static Rigidbody2D Body(GameObject go, float gravityScale)
+    static void Body(GameObject go, float gravityScale)
     {
         go.AddComponent<SpriteRenderer>();
-        var rb = go.AddComponent<Rigidbody2D>();
-        rb.gravityScale = gravityScale;
-        return rb;
+        go.AddComponent<Rigidbody2D>().gravityScale = gravityScale;
     }
 
-    static Animator Clip(GameObject go, string parameter, params string[] events)
+    static void Clip(GameObject go, string parameter, params string[] events)
     {
-        var animator = go.GetComponent<Animator>() ?? go.AddComponent<Animator>();
-        animator.events[parameter] = events;
-        return animator;
+        (go.GetComponent<Animator>() ?? go.AddComponent<Animator>()).events[parameter] = events;
     }
 
     static Health Life(GameObject go, float max, float invulnerability)
