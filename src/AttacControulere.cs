@@ -24,7 +24,7 @@ public class AttacControulere : MonoBehaviour
 
     private void Update()
     {
-        if (Input.GetButtonDown("Fire1") && isAttack==false)
+        if (Input.GetButtonDown(GlobalStringVar.FIRE_BUTTON) && isAttack==false)
         {
                isAttack = true;
                 StartAttack();
