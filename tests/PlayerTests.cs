@@ -26,10 +26,10 @@ public class PlayerTests : Game
     public void JumpRisesFromTheGroundAndLandsButDoesNothingInTheAir()
     {
         var rb = Of<Rigidbody2D>("Player");
-        Level.Play(1, 0, "Jump");
+        Level.Play(1, 0, GlobalStringVar.JUMP_BUTTON);
         Level.Play(10);
         Assert.True(Obj("Player").transform.position.y > 1);
-        Level.Play(1, 0, "Jump");
+        Level.Play(1, 0, GlobalStringVar.JUMP_BUTTON);
         Assert.True(rb.linearVelocity.y < 5);
         Level.Play(60);
         Assert.Equal(0, rb.linearVelocity.y);
@@ -42,7 +42,7 @@ public class PlayerTests : Game
         var animator = Of<Animator>("Player");
         foreach (int index in new[] { 1, 2, 3, 4, 1 })
         {
-            Level.Play(1, 0, "Fire1");
+            Level.Play(1, 0, GlobalStringVar.FIRE_BUTTON);
             Assert.Equal(index, animator.parameters["Attack"]);
             Level.Play(1);
         }
@@ -50,7 +50,7 @@ public class PlayerTests : Game
         Assert.True(Newest.GetComponent<Rigidbody2D>().linearVelocity.x > 0);
 
         Level.Play(30);
-        Level.Play(1, -1, "Fire1");
+        Level.Play(1, -1, GlobalStringVar.FIRE_BUTTON);
         Assert.Equal(1, animator.parameters["Attack"]);
         Assert.True(Newest.GetComponent<Rigidbody2D>().linearVelocity.x < 0);
     }

@@ -8,7 +8,7 @@ public class WorldTests : Game
     public void BulletsHurtTheirTargetAndAreRemovedButStayOnTheirExceptions()
     {
         Put("Player", 38);
-        Level.Play(1, 0, "Fire1");
+        Level.Play(1, 0, GlobalStringVar.FIRE_BUTTON);
         var bullet = Newest;
         Level.Play(12);
         Assert.True(bullet.inScene && bullet.transform.position.x > 40.5f);
